@@ -710,11 +710,11 @@ internal partial class Module1
     {
         // Frees every node hanging from the sentinel, then points the sentinel's three links back
         // at itself and zeroes the count (int 1), leaving an empty tree that can still be used.
-        std.ir* head = *(std.ir**)self;
-        cnd((std.ie*)self, (std.ig*)self, *((std.ir**)head + 1));
-        *((std.ir**)head + 1) = head;
-        *(std.ir**)head = head;
-        *((std.ir**)head + 2) = head;
+        std.ir* head = (std.ir*)*(int*)self;
+        cnd((std.ie*)self, (std.ig*)self, (std.ir*)*((int*)head + 1));
+        *((int*)head + 1) = (int)head;
+        *(int*)head = (int)head;
+        *((int*)head + 2) = (int)head;
         *((int*)self + 1) = 0;
     }
 
@@ -797,13 +797,13 @@ internal partial class Module1
 
     internal static unsafe std.gj* cfo(std.gj* self, std.ir* node, std.ie* list)
     {
-        *(std.ir**)self = node;
+        *(int*)self = (int)node;
         return self;
     }
 
     internal static unsafe std.gi* cfn(std.gi* self, std.ir* node, std.ie* list)
     {
-        *(std.ir**)self = node;
+        *(int*)self = (int)node;
         return self;
     }
 
@@ -819,7 +819,7 @@ internal partial class Module1
 
     internal static unsafe std.gw* cfw(std.gw* self, std.ir* _Pnode, std.ie* _Plist)
     {
-        *(std.ir**)self = _Pnode;
+        *(int*)self = (int)_Pnode;
         return self;
     }
 
@@ -860,8 +860,8 @@ internal partial class Module1
     internal static unsafe void chz(std.cw* self)
     {
         std.jd* node;
-        std.jd* head = *(std.jd**)self;
-        node = *((std.jd**)head + 1);
+        std.jd* head = (std.jd*)*(int*)self;
+        node = (std.jd*)*((int*)head + 1);
         // Byte 13 marks the sentinel node, so an already empty tree skips the loop. Each node's
         // link at offset 0 is read before cuf frees it, because the node cannot be read after
         // that.
@@ -869,17 +869,17 @@ internal partial class Module1
         {
             do
             {
-                cnn((std.hh*)self, (std.hi*)self, *((int**)node + 2));
+                cnn((std.hh*)self, (std.hi*)self, (int*)*((int*)node + 2));
                 std.jd* erased = node;
-                node = *(std.jd**)node;
+                node = (std.jd*)*(int*)node;
                 cuf((std.hi*)self, erased);
             }
             while (*((sbyte*)node + 13) == 0);
         }
 
-        *((std.jd**)head + 1) = head;
-        *(std.jd**)head = head;
-        *((std.jd**)head + 2) = head;
+        *((int*)head + 1) = (int)head;
+        *(int*)head = (int)head;
+        *((int*)head + 2) = (int)head;
         *((int*)self + 1) = 0;
     }
 
