@@ -8,7 +8,7 @@ internal partial class Module1
     /// Resize of a typed array (int 1 data, int 2 count, int 3 allocated, int 4 grow step). Kept
     /// elements stay and new ones are zero; a count of 0 frees the data.
     /// </summary>
-    private static unsafe void ResizeElements(int* self, int newCount, int growBy, uint elementSize, bool strings)
+    private static unsafe void ResizeElements(void* self, int newCount, int growBy, uint elementSize, bool strings)
     {
         if (newCount < 0)
         {
@@ -18,124 +18,124 @@ internal partial class Module1
         // -1 keeps the grow step.
         if (growBy != -1)
         {
-            *(self + 4) = growBy;
+            *((int*)self + 4) = growBy;
         }
 
-        int count = *(self + 2);
+        int count = *((int*)self + 2);
         for (int n = newCount; strings && n < count; n++)
         {
-            eqc((bq*)(*(self + 1) + n * 4));
+            eqc((bq*)(*((int*)self + 1) + n * 4));
         }
 
         if (newCount == 0)
         {
-            delete((void*)*(self + 1), (uint)*(self + 3) * elementSize);
-            *(self + 1) = 0;
-            *(self + 3) = 0;
+            delete((void*)*((int*)self + 1), (uint)*((int*)self + 3) * elementSize);
+            *((int*)self + 1) = 0;
+            *((int*)self + 3) = 0;
         }
-        else if (newCount > *(self + 3))
+        else if (newCount > *((int*)self + 3))
         {
             // Past the allocated count the elements move to a block grown by at least the step.
-            int allocated = Math.Max(newCount, *(self + 3) + *(self + 4));
+            int allocated = Math.Max(newCount, *((int*)self + 3) + *((int*)self + 4));
             int data = (int)@new((uint)allocated * elementSize);
-            memmove((void*)data, (void*)*(self + 1), (uint)count * elementSize);
-            delete((void*)*(self + 1), (uint)*(self + 3) * elementSize);
-            *(self + 1) = data;
-            *(self + 3) = allocated;
+            memmove((void*)data, (void*)*((int*)self + 1), (uint)count * elementSize);
+            delete((void*)*((int*)self + 1), (uint)*((int*)self + 3) * elementSize);
+            *((int*)self + 1) = data;
+            *((int*)self + 3) = allocated;
         }
 
         // Slots inside the allocation may hold what an earlier shrink dropped.
         if (newCount > count)
         {
-            NativeMemory.Clear((void*)(*(self + 1) + count * (int)elementSize), (uint)(newCount - count) * elementSize);
+            NativeMemory.Clear((void*)(*((int*)self + 1) + count * (int)elementSize), (uint)(newCount - count) * elementSize);
         }
 
-        *(self + 2) = newCount;
+        *((int*)self + 2) = newCount;
     }
 
     internal static unsafe void cqk(jp* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cql(jq* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqm(jr* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqn(js* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqo(jt* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqp(ju* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqq(jv* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqr(jw* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqs(jx* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqt(jy* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqu(jz* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqv(ka* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqw(kb* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void cqx(ke* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 8u, false);
+        ResizeElements(self, newCount, growBy, 8u, false);
     }
 
     internal static unsafe void dny(sw* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 56u, false);
+        ResizeElements(self, newCount, growBy, 56u, false);
     }
 
     internal static unsafe void doa(sx* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 28u, false);
+        ResizeElements(self, newCount, growBy, 28u, false);
     }
 
     internal static unsafe void dwd(tz* self, int newCount, int growBy)
     {
-        ResizeElements((int*)self, newCount, growBy, 4u, true);
+        ResizeElements(self, newCount, growBy, 4u, true);
     }
 
     internal static unsafe void crm(int dest, int src, int count)
@@ -268,7 +268,7 @@ internal partial class Module1
     {
         if (self != src)
         {
-            ResizeElements((int*)self, *((int*)src + 2), -1, 8u, false);
+            ResizeElements(self, *((int*)src + 2), -1, 8u, false);
             memmove((void*)*((int*)self + 1), (void*)*((int*)src + 1), (uint)*((int*)src + 2) * 8u);
         }
     }

@@ -38,6 +38,7 @@ public unsafe class ContainerTests
         Assert.Equal(System.Linq.Enumerable.Range(0, 60), seen);
         dva(vector);
         Assert.Equal(new int[3], new Span<int>(vector, 3).ToArray());
+        Assert.Contains((int)@new(8u), strings);
     }
 
     [Fact]

@@ -122,6 +122,11 @@ public unsafe class SettingsTests
         Assert.Equal(new Span<int>(source, 42).ToArray(), new Span<int>(dest, 42).ToArray());
         Assert.Throws<ArgumentException>(() => dwi(null, (tagEventLogStruct*)source, 1));
 
+        int* logoff = Ints(9);
+        eqa((bq*)logoff, Text("user"));
+        duq((tagLogoffLogStruct*)logoff, 0u);
+        Assert.Equal(0, logoff[0]);
+
         int* record = Ints(6);
         record[5] = 0x12344321;
         Assert.Equal(0x4321, cdv(null, (_EVENTLOGRECORD*)record));
