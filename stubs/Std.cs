@@ -3,7 +3,7 @@
 // vector of 84-byte print settings (std.ty: first 0, last 4, end of capacity 8).
 internal partial class Module1
 {
-    private static unsafe int NewHead()
+    internal static unsafe int cnm(std.ig* self)
     {
         // An empty tree's head links to itself, is black and is marked as the head.
         int head = (int)@new(24u);
@@ -15,14 +15,10 @@ internal partial class Module1
         return head;
     }
 
-    internal static unsafe int cnm(std.ig* self)
-    {
-        return NewHead();
-    }
-
     internal static unsafe int cnf(std.hi* self)
     {
-        return NewHead();
+        // std.jd nodes have std.ir's shape.
+        return cnm((std.ig*)self);
     }
 
     internal static unsafe void cnd(std.ie* self, std.ig* allocator, std.ir* node)
@@ -39,13 +35,7 @@ internal partial class Module1
 
     internal static unsafe void cnn(std.hh* self, std.hi* allocator, int* node)
     {
-        while (*((byte*)node + 13) == 0)
-        {
-            cnn(self, allocator, (int*)*((int*)node + 2));
-            std.jd* erased = (std.jd*)node;
-            node = (int*)*node;
-            cuf(allocator, erased);
-        }
+        cnd((std.ie*)self, (std.ig*)allocator, (std.ir*)node);
     }
 
     internal static unsafe void cuf(std.hi* self, std.jd* node)
@@ -62,9 +52,7 @@ internal partial class Module1
 
     internal static unsafe void cmn(std.hh* self, std.hi* allocator)
     {
-        int head = *(int*)self;
-        cnn(self, allocator, (int*)*((int*)head + 1));
-        cuf(allocator, (std.jd*)head);
+        cmq((std.ie*)self, (std.ig*)allocator);
     }
 
     internal static unsafe int cnc(std.he* self, uint* key)
