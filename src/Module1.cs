@@ -23,7 +23,7 @@ internal partial class Module1
 
     internal static unsafe void bxo(std.exception_ptr* self)
     {
-        __ExceptionPtrDestroy((void*)self);
+        __ExceptionPtrDestroy(self);
     }
 
     [SpecialName]
@@ -31,7 +31,7 @@ internal partial class Module1
     {
         // Copies the exception into self and keeps the existing target pointer, so it chains like
         // an assignment.
-        __ExceptionPtrCopy((void*)self, (void*)_Rhs);
+        __ExceptionPtrCopy(self, _Rhs);
         return self;
     }
 
@@ -489,10 +489,10 @@ internal partial class Module1
         eqc((bq*)((int*)self + 14));
         if ((flags & 1u) != 0)
         {
-            delete((void*)self, 60u);
+            delete(self, 60u);
         }
 
-        return (void*)self;
+        return self;
     }
 
     internal static unsafe std.gi* cfn(std.gi* self)
@@ -530,7 +530,7 @@ internal partial class Module1
     internal static unsafe bool cfv(std.gj* self, std.gj* _Right)
     {
         // Iterators compare by node address alone, and cgx is the exact opposite of this.
-        return !(*(int*)self == *(int*)_Right);
+        return *(int*)self != *(int*)_Right;
     }
 
     internal static unsafe std.gw* cfw(std.gw* self)
@@ -575,8 +575,7 @@ internal partial class Module1
         if (self != _Right)
         {
             chz(self);
-            std.cw._Copy_tag copyTag = default;
-            cnh(self, _Right, copyTag);
+            cnh(self, _Right, default);
         }
 
         return self;
@@ -620,8 +619,7 @@ internal partial class Module1
         sbyte* text = (sbyte*)self;
         // Small-buffer rule: a capacity of 16 or more (int 5) means int 0 holds a heap pointer,
         // while below 16 the characters live inline at the start of the object.
-        int isLarge = (16u <= (uint)(*((int*)self + 5))) ? 1 : 0;
-        if ((byte)isLarge != 0)
+        if (16u <= (uint)*((int*)self + 5))
         {
             text = *(sbyte**)self;
         }
@@ -659,8 +657,7 @@ internal partial class Module1
     internal static unsafe uint* cgs(uint* _Left, uint* _Right)
     {
         // Unsigned compare, so a negative int counts as larger; on a tie the left pointer wins.
-        uint* larger = ((uint)(*(int*)_Left) >= (uint)(*(int*)_Right)) ? _Left : _Right;
-        return larger;
+        return (*_Left >= *_Right) ? _Left : _Right;
     }
 
     internal static unsafe std.gv* cgv(std.gv* _Val)
@@ -755,8 +752,7 @@ internal partial class Module1
     internal static unsafe void chl(std.cw* self, std.cw* _Right, std.cl tag)
     {
         chz(self);
-        std.cw._Copy_tag copyTag = default;
-        cnh(self, _Right, copyTag);
+        cnh(self, _Right, default);
     }
 
     internal static unsafe std.hl* chm(std.gp* self)
@@ -778,7 +774,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint cho(std.dy* self)
     {
-        return 2147483647u;
+        return int.MaxValue;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -786,8 +782,7 @@ internal partial class Module1
     {
         // Uses the same threshold as cgp, so the two must stay in step: capacity 15 is inline and
         // 16 is heap.
-        int isLarge = (16u <= (uint)(*((int*)self + 5))) ? 1 : 0;
-        return (byte)isLarge != 0;
+        return 16u <= (uint)*((int*)self + 5);
     }
 
     internal static unsafe void chr(sbyte* _Left, sbyte* _Right)
@@ -859,9 +854,8 @@ internal partial class Module1
 
     internal static unsafe void chz(std.cw* self)
     {
-        std.jd* node;
         std.jd* head = (std.jd*)*(int*)self;
-        node = (std.jd*)*((int*)head + 1);
+        std.jd* node = (std.jd*)*((int*)head + 1);
         // Byte 13 marks the sentinel node, so an already empty tree skips the loop. Each node's
         // link at offset 0 is read before cuf frees it, because the node cannot be read after
         // that.
