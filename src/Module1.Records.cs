@@ -8,12 +8,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe __POSITION* dtg(tv * h)
     {
-        int num = 0;
-        if (*(int*)((nint)h + 12) != 0)
-        {
-            num = ~num;
-        }
-        return (__POSITION*)num;
+        return (__POSITION*)(*(int*)((nint)h + 12) != 0 ? -1 : 0);
     }
 
     internal static unsafe int dtl(sw* h)
@@ -252,7 +247,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool dvd(std.ua * h, std.ua* _Right)
     {
-        return ((*(int*)h == *(int*)_Right) ? 1 : 0) == 0;
+        return *(int*)h != *(int*)_Right;
     }
 
     internal static unsafe tagPRINTSTRUCT * dvf(std.ua * h)
@@ -351,10 +346,9 @@ internal partial class Module1
                 do
                 {
                     int num2 = ((num < 536870911) ? ((int)num) : 536870911);
-                    int num3 = num2;
-                    epn(ar, ptr, (uint)num3 * 4u);
+                    epn(ar, ptr, (uint)num2 * 4u);
                     num -= (uint)num2;
-                    ptr = (uint*)((nint)ptr + (nint)num3 * (nint)4u);
+                    ptr += num2;
                 }
                 while (num > 0);
             }
@@ -370,8 +364,7 @@ internal partial class Module1
             while (true)
             {
                 int num5 = ((num4 < 536870911) ? ((int)num4) : 536870911);
-                int num6 = num5;
-                uint num7 = (uint)num6 * 4u;
+                uint num7 = (uint)num5 * 4u;
                 // A short read means the archive ended early, so the loop breaks out to
                 // AfxThrowArchiveException(3, 0) instead of returning partly filled data.
                 if (epm(ar, ptr2, num7) != num7)
@@ -379,7 +372,7 @@ internal partial class Module1
                     break;
                 }
                 num4 -= (uint)num5;
-                ptr2 = (uint*)((nint)ptr2 + (nint)num6 * (nint)4u);
+                ptr2 += num5;
                 if (num4 <= 0)
                 {
                     return;
@@ -427,14 +420,12 @@ internal partial class Module1
             while (true)
             {
                 int num5 = ((num4 < 134217727) ? ((int)num4) : 134217727);
-                uint num6 = (uint)num5;
-                uint num7 = num6 * 16u;
-                uint num8 = num7;
-                if (epm(ar, ptr2, num8) != num8)
+                uint num7 = (uint)num5 * 16u;
+                if (epm(ar, ptr2, num7) != num7)
                 {
                     break;
                 }
-                num4 -= num6;
+                num4 -= (uint)num5;
                 ptr2 = (tagLOGOFFINFOSTRUCT*)((nint)ptr2 + (nint)num7);
                 if (num4 <= 0)
                 {
@@ -482,14 +473,12 @@ internal partial class Module1
             while (true)
             {
                 int num5 = ((num4 < 178956970) ? ((int)num4) : 178956970);
-                uint num6 = (uint)num5;
-                uint num7 = num6 * 12u;
-                uint num8 = num7;
-                if (epm(ar, ptr2, num8) != num8)
+                uint num7 = (uint)num5 * 12u;
+                if (epm(ar, ptr2, num7) != num7)
                 {
                     break;
                 }
-                num4 -= num6;
+                num4 -= (uint)num5;
                 ptr2 = (tagPRINTINFOSTRUCT*)((nint)ptr2 + (nint)num7);
                 if (num4 <= 0)
                 {
@@ -537,14 +526,12 @@ internal partial class Module1
             while (true)
             {
                 int num5 = ((num4 < 59652323) ? ((int)num4) : 59652323);
-                uint num6 = (uint)num5;
-                uint num7 = num6 * 36u;
-                uint num8 = num7;
-                if (epm(ar, ptr2, num8) != num8)
+                uint num7 = (uint)num5 * 36u;
+                if (epm(ar, ptr2, num7) != num7)
                 {
                     break;
                 }
-                num4 -= num6;
+                num4 -= (uint)num5;
                 ptr2 = (tagLogoffLogStruct*)((nint)ptr2 + (nint)num7);
                 if (num4 <= 0)
                 {
@@ -618,14 +605,12 @@ internal partial class Module1
             while (true)
             {
                 int num5 = ((num4 < 38347922) ? ((int)num4) : 38347922);
-                uint num6 = (uint)num5;
-                uint num7 = num6 * 56u;
-                uint num8 = num7;
-                if (epm(ar, ptr2, num8) != num8)
+                uint num7 = (uint)num5 * 56u;
+                if (epm(ar, ptr2, num7) != num7)
                 {
                     break;
                 }
-                num4 -= num6;
+                num4 -= (uint)num5;
                 ptr2 = (tagEventLogStruct*)((nint)ptr2 + (nint)num7);
                 if (num4 <= 0)
                 {
@@ -673,14 +658,12 @@ internal partial class Module1
             while (true)
             {
                 int num5 = ((num4 < 76695844) ? ((int)num4) : 76695844);
-                uint num6 = (uint)num5;
-                uint num7 = num6 * 28u;
-                uint num8 = num7;
-                if (epm(ar, ptr2, num8) != num8)
+                uint num7 = (uint)num5 * 28u;
+                if (epm(ar, ptr2, num7) != num7)
                 {
                     break;
                 }
-                num4 -= num6;
+                num4 -= (uint)num5;
                 ptr2 = (tagPrintStruct*)((nint)ptr2 + (nint)num7);
                 if (num4 <= 0)
                 {
@@ -744,7 +727,7 @@ internal partial class Module1
         {
             AfxThrowInvalidArgException();
         }
-        return (*(int*)pElement1 == *(int*)pElement2) ? 1 : 0;
+        return (*pElement1 == *pElement2) ? 1 : 0;
     }
 
     internal static unsafe void dxc(std.ub * __unnamed000, tagPRINTSTRUCT * _Ptr)
@@ -1078,16 +1061,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void eaf(std.ty* h, tagPRINTSTRUCT* n)
     {
-        std.ty* ptr = (std.ty*)((nint)h + 4);
-        uint num = (uint)(*(int*)ptr);
-        if ((int)num != *(int*)((nint)h + 8))
+        int* ptr = (int*)((nint)h + 4);
+        if (*ptr != *(int*)((nint)h + 8))
         {
-            caa((tagPRINTSTRUCT*)*(int*)ptr, n);
-            *(int*)ptr = *(int*)ptr + 84;
+            caa((tagPRINTSTRUCT*)*ptr, n);
+            *ptr += 84;
         }
         else
         {
-            eap(h, num, n);
+            eap(h, (uint)*ptr, n);
         }
     }
 
@@ -1177,8 +1159,7 @@ internal partial class Module1
         }
         else
         {
-            nint num2 = 0;
-            result = (void*)num2;
+            result = null;
         }
         return (tagPRINTSTRUCT*)result;
     }
